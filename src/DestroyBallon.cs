@@ -1,0 +1,91 @@
+using UnityEngine;
+using System.Collections;
+using DG.Tweening;
+
+public class DestroyBallon : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		// Calls checkBalloonPosition once a second, starting one second after the balloon spawns.
+		InvokeRepeating ("checkBalloonPosition", 1f, 1f);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		if (Input.GetMouseButtonDown(0)) 
+		{  
+			
+			Vector2 touchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			
+			RaycastHit2D hit = Physics2D.Raycast(touchPos, Vector2.zero);
+			if (hit.collider != null)
+			{
+				print (hit.collider.name);
+				
+				// This branch tests the tag of this object, not of the hit collider, so it runs on
+				// any click that hits some collider.
+				if(gameObject.transform.tag == "balloon")
+				{
+					
+					print("gift");
+					
+					
+					
+					GameObject.Find("balloonParticle").transform.position =new Vector2(gameObject.transform.position.x,gameObject.transform.position.y+0.5f);
+					GameObject.Find("balloonParticle").GetComponent<ParticleSystem>().Play();
+					
+					
+					// The gift copies the sprite of child index 2, so the balloon needs at least
+					// three children.
+					GameObject tempObj = Instantiate(GameObject.Find("gift_new"),new Vector2(gameObject.transform.position.x,gameObject.transform.position.y+0.5f), Quaternion.identity)as GameObject;
+					tempObj.transform.GetComponent<tk2dSprite>().SetSprite(gameObject.transform.GetChild(2).GetComponent<tk2dSprite>().CurrentSprite.name);
+					
+					print (gameObject.transform.GetChild(2).GetComponent<tk2dSprite>().CurrentSprite.name);
+					
+					tempObj.transform.DOMove(GameObject.Find("score").transform.position,0.5f,false) 
+						;
+					tempObj.transform.DOScale(new Vector2(0f,0f),0.5f);
+					// Destroy waits until the end of the frame, so the score and sound code below
+					// still runs.
+					Destroy(gameObject);
+					
+					// The score only rises below 25, and the next check caps it at 25.
+					if(FindObjectOfType<BalloonGamePlay>().ScoreCounter <25)
+					{
+						FindObjectOfType<BalloonGamePlay>().ScoreCounter ++;
+					}
+					
+					if(FindObjectOfType<BalloonGamePlay>().ScoreCounter >25)
+					{
+						FindObjectOfType<BalloonGamePlay>().ScoreCounter =25; 
+					}
+					
+
+					
+					GameObject.Find("s_pop").GetComponent<AudioSource>().Play();
+				}
+				
+				
+				if(hit.collider.tag == "empty")
+				{
+					print("empty");
+					
+					GameObject.Find("balloonParticle").transform.position =new Vector2(gameObject.transform.position.x,gameObject.transform.position.y+0.5f);
+					GameObject.Find("balloonParticle").GetComponent<ParticleSystem>().Play();
+					Destroy(gameObject);
+					GameObject.Find("s_pop").GetComponent<AudioSource>().Play();
+				}
+			}
+			
+		}
+	} 
+	
+	
+	IEnumerator wait(){
+		yield return new WaitForSeconds(1);
+		
+	}
+	private void checkBalloonPosition(){
+	}
+}
