@@ -51,14 +51,14 @@ public class DestroyBallon : MonoBehaviour {
 					Destroy(gameObject);
 					
 					// The score only rises below 25, and the next check caps it at 25.
-					if(FindObjectOfType<BalloonGamePlay>().ScoreCounter <25)
+					if(FindObjectOfType<SceneFive>().ScoreCounter <25)
 					{
-						FindObjectOfType<BalloonGamePlay>().ScoreCounter ++;
+						FindObjectOfType<SceneFive>().ScoreCounter ++;
 					}
 					
-					if(FindObjectOfType<BalloonGamePlay>().ScoreCounter >25)
+					if(FindObjectOfType<SceneFive>().ScoreCounter >25)
 					{
-						FindObjectOfType<BalloonGamePlay>().ScoreCounter =25; 
+						FindObjectOfType<SceneFive>().ScoreCounter =25; 
 					}
 					
 
