@@ -19,12 +19,11 @@ public class DestroyBallon : MonoBehaviour {
 			Vector2 touchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			
 			RaycastHit2D hit = Physics2D.Raycast(touchPos, Vector2.zero);
-			if (hit.collider != null)
+			// Only the balloon whose collider was hit acts on the click.
+			if (hit.collider != null && hit.collider.gameObject == gameObject)
 			{
 				print (hit.collider.name);
 				
-				// This branch tests the tag of this object, not of the hit collider, so it runs on
-				// any click that hits some collider.
 				if(gameObject.transform.tag == "balloon")
 				{
 					
@@ -87,5 +86,10 @@ public class DestroyBallon : MonoBehaviour {
 		
 	}
 	private void checkBalloonPosition(){
+		// Balloons spawn at y -5, just below the bottom; above y 5 they have left the top of the screen.
+		if (transform.position.y > 5f)
+		{
+			Destroy(gameObject);
+		}
 	}
 }
