@@ -11,6 +11,7 @@ public class MainMenu : MonoBehaviour {
 	IEnumerator Start () {
 		
 		bg = false;
+		StartCoroutine(red_bg());
 		
 		yield return new WaitForSeconds(0.5f);
 		
