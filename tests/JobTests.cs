@@ -101,11 +101,11 @@ public class JobTests
 	{
 		Play("load 3", "wait 1.2", "drag 0.05 -3.94 -0.245 2.103", "wait 9");
 		Assert.Equal("99", Text("Text1"));
-		Play("drag 0 -3.94 -0.31 1.74", "wait 4", "click -1.01 -3.68", "wait 10");
+		Play("drag 0 -3.94 -0.31 1.74", "wait 4.5", "click -1.01 -3.68", "wait 10");
 		Assert.Equal("130", Text("Upper_Bp"));
 		Assert.Equal("80", Text("Lower_Bp"));
 		string output = Play("drag -0.23 -6.1 0.06 -3.47", "wait 7", "drag -1.11 -3.94 -0.03 -0.2", "wait 1",
-			"drag 1.34 -3.85 -0.35 0.01", "wait 1.5", "click -0.6958114 -0.9183093", "wait 4", "drag -0.6530918 -3.864637 -2.21 -2.47", "wait 1");
+			"drag 1.34 -3.85 -0.35 0.01", "wait 1.5", "click -0.6958114 -0.9183093", "wait 4.5", "drag -0.6530918 -3.864637 -2.21 -2.47", "wait 1");
 		Assert.Contains("sound: Beat_Checker_Sound plays", output);
 		Assert.Equal("face-2", Sprite("Face").CurrentSprite.name);
 		output = Play("wait 4");
