@@ -37,14 +37,14 @@ public class DestroyBallon : MonoBehaviour {
 					
 					// The gift copies the sprite of child index 2, so the balloon needs at least
 					// three children.
-					GameObject tempObj = Instantiate(GameObject.Find("gift_new"),new Vector2(gameObject.transform.position.x,gameObject.transform.position.y+0.5f), Quaternion.identity)as GameObject;
-					tempObj.transform.GetComponent<tk2dSprite>().SetSprite(gameObject.transform.GetChild(2).GetComponent<tk2dSprite>().CurrentSprite.name);
+					GameObject gift = Instantiate(GameObject.Find("gift_new"),new Vector2(gameObject.transform.position.x,gameObject.transform.position.y+0.5f), Quaternion.identity);
+					gift.transform.GetComponent<tk2dSprite>().SetSprite(gameObject.transform.GetChild(2).GetComponent<tk2dSprite>().CurrentSprite.name);
 					
 					print (gameObject.transform.GetChild(2).GetComponent<tk2dSprite>().CurrentSprite.name);
 					
-					tempObj.transform.DOMove(GameObject.Find("score").transform.position,0.5f,false) 
+					gift.transform.DOMove(GameObject.Find("score").transform.position,0.5f,false) 
 						;
-					tempObj.transform.DOScale(new Vector2(0f,0f),0.5f);
+					gift.transform.DOScale(new Vector2(0f,0f),0.5f);
 					// Destroy waits until the end of the frame, so the score and sound code below
 					// still runs.
 					Destroy(gameObject);
