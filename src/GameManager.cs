@@ -14,7 +14,7 @@ public class GameManager {
 	public int scene;
 	
 	// Sprite id of the next balloon's gift.
-	public int i;
+	public int giftSpriteId;
 	
 	// Set before the rate prompt is asked for; only then does it show.
 	public bool b_isRateCall;

@@ -49,31 +49,30 @@ public class SceneFive : MonoBehaviour {
 		}
 	}
 	void Spawning(){
-		// p picks one of the two prefabs and q picks one of the four colour pairs below.
-		int p = Random.Range(0,2);
-		int q = Random.Range(0,4);
-		GameManager.Instance.i = Random.Range(0,16);
+		int balloonIndex = Random.Range(0,2);
+		int colourIndex = Random.Range(0,4);
+		GameManager.Instance.giftSpriteId = Random.Range(0,16);
 		// Rolls of 4 and 9 become 3 and 8, 15 becomes 14 and 16 becomes 17, so those sprite ids
 		// are never set; Random.Range(0,16) never returns 16, so that branch is never taken.
-		if(GameManager.Instance.i == 4 || GameManager.Instance.i == 9 || GameManager.Instance.i == 15 || GameManager.Instance.i == 16 ){
-			if(GameManager.Instance.i == 15){
-				GameManager.Instance.i = 14;
+		if(GameManager.Instance.giftSpriteId == 4 || GameManager.Instance.giftSpriteId == 9 || GameManager.Instance.giftSpriteId == 15 || GameManager.Instance.giftSpriteId == 16 ){
+			if(GameManager.Instance.giftSpriteId == 15){
+				GameManager.Instance.giftSpriteId = 14;
 			}
-			else if(GameManager.Instance.i == 16){
-				GameManager.Instance.i = 17;
+			else if(GameManager.Instance.giftSpriteId == 16){
+				GameManager.Instance.giftSpriteId = 17;
 			}
 			else{
-				GameManager.Instance.i--;
+				GameManager.Instance.giftSpriteId--;
 			}
 		}
 		// Random.Range with ints excludes the upper bound, so x is one of -4 to 3.
-		GameObject Ball =Instantiate(Balloons[p],new Vector2(Random.Range(-4,4),-5),Quaternion.identity);
-		if(p == 0){
+		GameObject Ball =Instantiate(Balloons[balloonIndex],new Vector2(Random.Range(-4,4),-5),Quaternion.identity);
+		if(balloonIndex == 0){
 			// Only the first balloon prefab has a third child that gets the random sprite id.
-			Ball.transform.GetChild(2).GetComponent<tk2dSprite>().spriteId = GameManager.Instance.i;
+			Ball.transform.GetChild(2).GetComponent<tk2dSprite>().spriteId = GameManager.Instance.giftSpriteId;
 		}
-		Ball.transform.GetChild(1).GetComponent<tk2dSprite>().SetSprite(balloonName[q]);
-		Ball.transform.GetChild(0).GetComponent<tk2dSprite>().SetSprite(balloonNameUpper[q]);
+		Ball.transform.GetChild(1).GetComponent<tk2dSprite>().SetSprite(balloonName[colourIndex]);
+		Ball.transform.GetChild(0).GetComponent<tk2dSprite>().SetSprite(balloonNameUpper[colourIndex]);
 		Ball.transform.parent = GameObject.Find("parent").transform;
 		TimeCounter--;
 		GameObject.Find("time").transform.GetComponent<tk2dTextMesh>().text = TimeCounter+"";
