@@ -13,9 +13,9 @@ public class SceneThree : MonoBehaviour
 	/// Counters are never reset, so each reading starts from zero only on the first run of the
 	/// scene.
 	/// </summary>
-	private int t;
-	private int up;
-	private int low;
+	private int temperature;
+	private int upperBp;
+	private int lowerBp;
 	
 	public GameObject heart_line;
 
@@ -130,19 +130,19 @@ public class SceneThree : MonoBehaviour
 	
 	/// <summary>
 	/// Each pass adds one and schedules the next one 0.05 s later, so the display climbs 1, 2 … 99,
-	/// about 5 s in all; t of 99 ends the chain.
+	/// about 5 s in all; a temperature of 99 ends the chain.
 	/// </summary>
 	private IEnumerator thermameter_wait()
 	{
 		
 		
-		++t;
+		++temperature;
 		
-		GameObject.Find("Text1").GetComponent<tk2dTextMesh>().text = t.ToString();
+		GameObject.Find("Text1").GetComponent<tk2dTextMesh>().text = temperature.ToString();
 		
 		yield return new WaitForSeconds(0.05f);
 		
-		if (t <= 98) 
+		if (temperature <= 98) 
 		{
 			
 			StartCoroutine(thermameter_wait());
@@ -264,14 +264,14 @@ public void mask_drag()
 	{
 		
 		
-		++up;
+		++upperBp;
 		
-		GameObject.Find("Upper_Bp").GetComponent<tk2dTextMesh>().text = up.ToString();
+		GameObject.Find("Upper_Bp").GetComponent<tk2dTextMesh>().text = upperBp.ToString();
 		
 		yield return new WaitForSeconds(0.03f);
 		
 		// Stops after showing 130; the lower branch owns moving on.
-		if (up <= 129) 
+		if (upperBp <= 129) 
 		{
 
 			StartCoroutine(up_wait());
@@ -285,16 +285,16 @@ public void mask_drag()
 	{
 		
 		
-		++low;
+		++lowerBp;
 		
-		GameObject.Find("Lower_Bp").GetComponent<tk2dTextMesh>().text = low.ToString();
+		GameObject.Find("Lower_Bp").GetComponent<tk2dTextMesh>().text = lowerBp.ToString();
 		
 		yield return new WaitForSeconds(0.05f);
 
 		
 		// The lower counter ends at 80, about 4 s, after the upper one at about 3.9 s; only here
 		// does the scene advance.
-		if (low <= 79) 
+		if (lowerBp <= 79) 
 		{
 			
 			StartCoroutine(low_wait());
