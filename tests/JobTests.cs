@@ -146,7 +146,7 @@ public class JobTests
 	[Fact]
 	public void EmptyBalloonGivesNoPointAndARisenBalloonIsRemoved()
 	{
-		Play("load 5");
+		Play("load 5", "wait 8");
 		GameObject balloon = Balloon("empty");
 		GameObject[] before = Balloons();
 		Play("click 6 0");
